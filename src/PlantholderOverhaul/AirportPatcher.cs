@@ -101,50 +101,26 @@ namespace PlantholderOverhaul {
             // paths gives level 2.
             MenuManagerHelper.currentLevel = Plugin.GetTodaysMapIndex() % SingletonAsset<MapBaker>.Instance.ScenePaths.Length;
 
-            GameObject mainPage = MenuBuilder.CreatePage(root, "MainPage", (MenuPage page) => {
-                // Moves the last-update stamp a full threshold into the past, so the page counts
-                // as due for a refresh when it opens.
-                MenuManagerHelper.lastUpdate = -MenuManagerHelper.updateTreshold;
-            });
+            GameObject mainPage = MenuBuilder.CreatePage(root, "MainPage", UpdAirportMenu);
             MenuBuilder.CreateText(mainPage, "sTitle", new Vector3(0f, 0f, 0f), TITLE, Color.white, TextAlignmentOptions.Center, 20f);
             MenuBuilder.CreateText(mainPage, "sInfo", new Vector3(0f, -2.1f, 0f), "Current map: idk", Color.white, TextAlignmentOptions.TopLeft, 50f, 0.039f);
             MenuBuilder.CreateText(mainPage, "sSettings", new Vector3(-1.33f, -2.1f, 0f), "[Settings?]", Color.white, TextAlignmentOptions.Center, 20f);
-            MenuBuilder.CreateButton(mainPage, "bSettings", new Vector3(-1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.blue, (MenuButton button) => {
-                mainPage.GetComponent<MenuPage>().OpenPage("SettingsPage");
-            });
+            MenuBuilder.CreateButton(mainPage, "bSettings", new Vector3(-1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.blue, SetSettingsButton);
             MenuBuilder.CreateText(mainPage, "sPrev", new Vector3(0f, -2.1f, 0f), "[LevelPrev?]", Color.white, TextAlignmentOptions.Center, 20f);
-            MenuBuilder.CreateButton(mainPage, "bPrev", new Vector3(0f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.green, (MenuButton button) => {
-                if (!Plugin.cfg_allowPrevNext.Value)
-                    return;
-                Plugin.NetTurnThePage(-1);
-            });
+            MenuBuilder.CreateButton(mainPage, "bPrev", new Vector3(0f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.green, SetPrevButton);
             MenuBuilder.CreateText(mainPage, "sNext", new Vector3(1.33f, -2.1f, 0f), "[LevelNext?]", Color.white, TextAlignmentOptions.Center, 20f);
-            MenuBuilder.CreateButton(mainPage, "bNext", new Vector3(1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.red, (MenuButton button) => {
-                if (!Plugin.cfg_allowPrevNext.Value)
-                    return;
-                Plugin.NetTurnThePage(1);
-            });
+            MenuBuilder.CreateButton(mainPage, "bNext", new Vector3(1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.red, SetNextButton);
 
-            GameObject settingsPage = MenuBuilder.CreatePage(root, "SettingsPage", (MenuPage page) => {
-                MenuManagerHelper.lastUpdate = -MenuManagerHelper.updateTreshold;
-            });
+            GameObject settingsPage = MenuBuilder.CreatePage(root, "SettingsPage", UpdSettingsMenu);
             MenuBuilder.CreateText(settingsPage, "sTitle", new Vector3(0f, 0f, 0f), "Plantholder overhaul: Settings", Color.white, TextAlignmentOptions.Center, 20f);
             MenuBuilder.CreateText(settingsPage, "sConfigInfo", new Vector3(0f, -2.1f, 0f), "localization issue", Color.white, TextAlignmentOptions.TopLeft, 40f, 0.039f);
-            MenuBuilder.CreateToggle(settingsPage, "tFeatureToggle", new Vector3(0f, -0.75f, 0f), new Vector3(4f, 2f, 0.2f), Color.gray, Color.green, false, (MenuToggle toggle) => {
-                settingsPage.GetComponent<MenuPage>().SettingToggle(toggle);
-            });
+            MenuBuilder.CreateToggle(settingsPage, "tFeatureToggle", new Vector3(0f, -0.75f, 0f), new Vector3(4f, 2f, 0.2f), Color.gray, Color.green, false, SetMenuToggle);
             MenuBuilder.CreateText(settingsPage, "sBack", new Vector3(-1.33f, -2.1f, 0f), "[MenuBack?]", Color.white, TextAlignmentOptions.Center, 20f);
-            MenuBuilder.CreateButton(settingsPage, "bBack", new Vector3(-1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.gray, (MenuButton button) => {
-                settingsPage.GetComponent<MenuPage>().OpenPage("MainPage");
-            });
+            MenuBuilder.CreateButton(settingsPage, "bBack", new Vector3(-1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.gray, SetBackButton);
             MenuBuilder.CreateText(settingsPage, "sPrev", new Vector3(0f, -2.1f, 0f), "[SettingPrev?]", Color.white, TextAlignmentOptions.Center, 20f);
-            MenuBuilder.CreateButton(settingsPage, "bSettingPrev", new Vector3(0f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.yellow, (MenuButton button) => {
-                settingsPage.GetComponent<MenuPage>().SettingButton(button);
-            });
+            MenuBuilder.CreateButton(settingsPage, "bSettingPrev", new Vector3(0f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.yellow, SetSettPrevButton);
             MenuBuilder.CreateText(settingsPage, "sNext", new Vector3(1.33f, -2.1f, 0f), "[SettingNext?]", Color.white, TextAlignmentOptions.Center, 20f);
-            MenuBuilder.CreateButton(settingsPage, "bSettingNext", new Vector3(1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.magenta, (MenuButton button) => {
-                settingsPage.GetComponent<MenuPage>().SettingButton(button);
-            });
+            MenuBuilder.CreateButton(settingsPage, "bSettingNext", new Vector3(1.33f, -2f, 0f), new Vector3(1.33f, 0.5f, 0.2f), Color.magenta, SetSettNextButton);
 
             // Rotation and position are set only after all pages are built, so the whole menu is
             // placed in the lobby as one unit.

@@ -24,7 +24,7 @@ namespace PlantholderOverhaul {
       /// Version is also published to other players through a Photon custom property. Harmony
       /// patches are registered under Name, not Id.
       /// </summary>
-      [BepInPlugin(Id, Name, Version)]
+      [BepInPlugin(Id, "Plantholder Overhaul", "0.1.9")]
       public class Plugin : BaseUnityPlugin {
             // Unique ID of the plugin
             public const string Id = "Ralrato.PlantholderOverhaul";
