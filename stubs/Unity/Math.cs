@@ -25,7 +25,6 @@ namespace UnityEngine
 
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
 
-        public override string ToString() => $"({x:0.00}, {y:0.00}, {z:0.00})";
     }
 
     public struct Vector4
@@ -89,36 +88,6 @@ namespace UnityEngine
         {
             Quaternion r = q * new Quaternion(v.x, v.y, v.z, 0f) * Inverse(q);
             return new Vector3(r.x, r.y, r.z);
-        }
-
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                // Inverse of Euler(): read the rotated axes back.
-                Vector3 forward = this * new Vector3(0, 0, 1);
-                Vector3 up = this * new Vector3(0, 1, 0);
-                Vector3 right = this * new Vector3(1, 0, 0);
-                double ex = Math.Asin(Math.Clamp(-forward.y, -1f, 1f));
-                double ey, ez;
-                if (Math.Abs(forward.y) < 0.9999f)
-                {
-                    ey = Math.Atan2(forward.x, forward.z);
-                    ez = Math.Atan2(right.y, up.y);
-                }
-                else
-                {
-                    ey = Math.Atan2(-right.z, right.x);
-                    ez = 0;
-                }
-                return new Vector3(Degrees(ex), Degrees(ey), Degrees(ez));
-            }
-        }
-
-        private static float Degrees(double radians)
-        {
-            double d = radians * 180.0 / Math.PI % 360.0;
-            return (float)(d < 0 ? d + 360.0 : d);
         }
     }
 }

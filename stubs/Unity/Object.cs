@@ -38,8 +38,6 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
 
-        public override string ToString() => name;
-
         // Destroyed at the end of the frame.
         public static void Destroy(Object obj)
         {

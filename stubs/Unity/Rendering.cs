@@ -45,15 +45,11 @@ namespace UnityEngine
 
         public void SetColor(string name, Color value) => vectors[name] = value;
 
-        public Color GetColor(string name) => GetVector(name);
-
         public void SetVector(string name, Vector4 value) => vectors[name] = value;
 
         public Vector4 GetVector(string name) => vectors.TryGetValue(name, out Vector4 v) ? v : default;
 
         public void SetTexture(string name, Texture value) => textures[name] = value;
-
-        public Texture GetTexture(string name) => textures.TryGetValue(name, out Texture t) ? t : null;
 
         public string[] GetPropertyNames(MaterialPropertyType type) =>
             (type == MaterialPropertyType.Vector ? vectors.Keys : type == MaterialPropertyType.Texture ? textures.Keys : Enumerable.Empty<string>()).ToArray();
@@ -96,11 +92,7 @@ namespace UnityEngine
             }
         }
 
-        public Material[] materials
-        {
-            get => Enumerable.Range(0, slots.Count).Select(Own).ToArray();
-            set => slots = value.ToList();
-        }
+        public Material[] materials => Enumerable.Range(0, slots.Count).Select(Own).ToArray();
 
         public void SetMaterials(List<Material> materials) => slots = materials.ToList();
 

@@ -8,22 +8,20 @@ namespace UnityEngine
     {
         public static float timeScale { get; set; } = 1f;
         public static float time { get; private set; }
-        public static float deltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
 
         internal static void Advance(float delta)
         {
             frameCount++;
-            deltaTime = delta * timeScale;
-            time += deltaTime;
+            time += delta * timeScale;
             realtimeSinceStartup += delta;
         }
 
         internal static void Reset()
         {
             timeScale = 1f;
-            time = deltaTime = realtimeSinceStartup = 0f;
+            time = realtimeSinceStartup = 0f;
             frameCount = 0;
         }
     }
@@ -35,8 +33,6 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) => Write("Info", message);
-
         public static void LogWarning(object message) => Write("Warning", message);
 
         public static void LogError(object message) => Write("Error", message);

@@ -8,7 +8,7 @@ namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode { Single, Additive }
 
-    public struct Scene : IEquatable<Scene>
+    public struct Scene
     {
         private readonly int handle;
 
@@ -18,21 +18,9 @@ namespace UnityEngine.SceneManagement
 
         public string name => Data?.name;
 
-        public bool isLoaded => Data?.loaded ?? false;
-
         public bool IsValid() => Data != null;
 
         public GameObject[] GetRootGameObjects() => Data?.roots.ToArray() ?? new GameObject[0];
-
-        public bool Equals(Scene other) => handle == other.handle;
-
-        public override bool Equals(object obj) => obj is Scene other && Equals(other);
-
-        public override int GetHashCode() => handle;
-
-        public static bool operator ==(Scene a, Scene b) => a.handle == b.handle;
-
-        public static bool operator !=(Scene a, Scene b) => a.handle != b.handle;
     }
 
     public static class SceneManager
