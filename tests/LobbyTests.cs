@@ -37,6 +37,7 @@ public class LobbyTests
         string world = Path.Combine(Path.GetTempPath(), "po-changed-world.json");
         File.WriteAllText(world, File.ReadAllText(Host.DefaultWorld).Replace("\"Planter (2)\"", "\"Planter (3)\""));
         using var game = new Game(worldFile: world);
+        File.Delete(world);
         game.Run("scene Airport");
 
         Assert.Contains("Can't validate the Airport", game.Log);
