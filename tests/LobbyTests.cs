@@ -17,6 +17,7 @@ public class LobbyTests
 
         Assert.Contains("Validating Airport...", game.Log);
         Assert.Contains("Creating menu...", game.Log);
+        Assert.DoesNotContain("Can't spawn", game.Log);
         Assert.Contains("Switching biomes to Level_0...\n[Info : Plantholder Overhaul] Done.", game.Log.Replace("\r", ""));
         Assert.StartsWith("<#ffee60>S</color><#ccbf4e>h</color>", Game.Text(AirportPatcher.text_S));
         Assert.EndsWith(": Red beach", Game.Text(AirportPatcher.text_S));
