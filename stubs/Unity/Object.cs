@@ -63,15 +63,15 @@ namespace UnityEngine
             return copy;
         }
 
+        // A copy of a GameObject at that world pose under parent.
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
         {
-            GameObject source = original is Component c ? c.gameObject : original as GameObject;
-            GameObject copy = (GameObject)source.CloneObject(parent);
-            copy.name = source.name + "(Clone)";
+            GameObject copy = (GameObject)original.CloneObject(parent);
+            copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.Refresh(copy);
-            return original is Component oc ? (T)(Object)copy.GetComponent(oc.GetType()) : (T)(Object)copy;
+            return (T)(Object)copy;
         }
 
         // Objects of live scenes only: active ones in loaded scenes.
