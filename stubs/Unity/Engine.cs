@@ -178,13 +178,13 @@ namespace UnityEngine
         // Resumes a coroutine whose wait is over, until it yields again or ends.
         private static void Step(Coroutine routine)
         {
-            if (routine.done || !coroutines.Contains(routine)) return;
+            if (routine.done) return;
             if (!routine.owner || !routine.owner.gameObject.activeInHierarchy)
             {
                 Stop(routine);
                 return;
             }
-            if (routine.stack.Count > 0 && routine.started && !routine.Ready()) return;
+            if (routine.started && !routine.Ready()) return;
             routine.started = true;
             while (routine.stack.Count > 0)
             {
