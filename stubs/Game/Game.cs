@@ -29,7 +29,8 @@ public class LocalizedText : MonoBehaviour
         foreach (var (key, texts) in gameTexts) mainTable[key] = texts.ToList();
     }
 
-    // The text in the current language, else the first one; a missing key gives the key.
+    // The text in the current language as it stands, even empty; the first one only when the list
+    // holds no text for that language. A missing key gives the key.
     public static string GetText(string key, bool printDebug = false)
     {
         if (!mainTable.TryGetValue(key, out List<string> texts) || texts.Count == 0)
@@ -37,7 +38,7 @@ public class LocalizedText : MonoBehaviour
             if (printDebug) Debug.LogWarning($"No localized text for {key}");
             return key;
         }
-        return currentLanguage < texts.Count && !string.IsNullOrEmpty(texts[currentLanguage]) ? texts[currentLanguage] : texts[0];
+        return currentLanguage < texts.Count ? texts[currentLanguage] : texts[0];
     }
 }
 
