@@ -25,8 +25,6 @@ namespace UnityEngine
 
         static Engine() => Reset();
 
-        internal static SceneData ActiveSceneData => activeScene;
-
         internal static IEnumerable<SceneData> LoadedScenes => scenes.Where(s => s.loaded).ToArray();
 
         internal static Material DefaultMaterial => defaultMaterial ? defaultMaterial : defaultMaterial = new Material(Shader.Find("Standard")) { name = "Default-Material" };

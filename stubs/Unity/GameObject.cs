@@ -15,7 +15,7 @@ namespace UnityEngine
 
         public GameObject() : this("New Game Object") { }
 
-        public GameObject(string name) : this(name, Engine.ActiveSceneData ?? Engine.dontDestroyScene) { }
+        public GameObject(string name) : this(name, Engine.activeScene ?? Engine.dontDestroyScene) { }
 
         internal GameObject(string name, SceneData scene)
         {
@@ -113,7 +113,7 @@ namespace UnityEngine
             foreach (Component component in copy.Subtree().SelectMany(go => go.components))
                 component.Remap(map);
             if (parent != null) Engine.Attach(copy, parent);
-            else Engine.MoveToScene(copy, Engine.ActiveSceneData ?? Engine.dontDestroyScene);
+            else Engine.MoveToScene(copy, Engine.activeScene ?? Engine.dontDestroyScene);
             return copy;
         }
 

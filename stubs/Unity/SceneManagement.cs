@@ -27,7 +27,7 @@ namespace UnityEngine.SceneManagement
     {
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
-        public static Scene GetActiveScene() => new Scene(Engine.ActiveSceneData);
+        public static Scene GetActiveScene() => new Scene(Engine.activeScene);
 
         public static Scene GetSceneByName(string name) => new Scene(Engine.LoadedScenes.FirstOrDefault(s => s.name == name));
 

@@ -74,13 +74,8 @@ namespace UnityEngine
         private static GameObject Build(JsonNode node, Transform parent, SceneData scene, List<Action> deferred)
         {
             JsonObject o = node as JsonObject ?? new JsonObject { ["name"] = (string)node };
-            GameObject go = new GameObject((string)o["name"], parent == null ? scene : null);
-            if (parent != null)
-            {
-                go.sceneData = scene;
-                go.transform.parentRef = parent;
-                parent.children.Add(go.transform);
-            }
+            GameObject go = new GameObject((string)o["name"], scene);
+            if (parent != null) Engine.Attach(go, parent);
             go.activeSelf = (bool?)o["active"] ?? true;
             go.layer = (int?)o["layer"] ?? 0;
             if (o["pos"] is JsonArray pos) go.transform.localPosition = Vector(pos);
