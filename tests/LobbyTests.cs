@@ -85,6 +85,49 @@ public class LobbyTests
     }
 
     [Fact]
+    public void SwitchBiomes_BiomesWithoutVariantDataStillSwitch()
+    {
+        using var game = new Game();
+        game.Run("scene Airport");
+        var map = new MapInfo("STAMV");
+        map.BiomeVariants.Clear();
+
+        AirportPatcher.SwitchBiomes(map);
+
+        Assert.Equal("", Game.Text(AirportPatcher.text_S));
+        Assert.True(AirportPatcher.gbs["Tropics_Base"].activeInHierarchy && AirportPatcher.gbs["Mesa_Base"].activeInHierarchy);
+        Assert.Equal("M_Lava", FourthMaterial(AirportPatcher.plantholder_VC).name);
+    }
+
+    [Fact]
+    public void SwitchBiomes_ShowsTheAlpineLavaRivers()
+    {
+        using var game = new Game();
+        game.Run("scene Airport");
+
+        AirportPatcher.SwitchBiomes(new MapInfo("A") { BiomeVariants = { ["Alpine"] = new List<string> { "lava" } } });
+
+        var rivers = AirportPatcher.gbs["Alpine_lava"].GetComponentsInChildren<Renderer>();
+        Assert.NotEmpty(rivers);
+        Assert.All(rivers, r => Assert.True(r.enabled));
+    }
+
+    [Fact]
+    public void SwitchBiomes_AfterRootsTheTropicsRocksGetTheTropicsRockAgain()
+    {
+        using var game = new Game();
+        game.Run("scene Airport");
+
+        // With both letters, Roots comes second and gives every shown rock its forest rock.
+        AirportPatcher.SwitchBiomes(new MapInfo("TR"));
+        AirportPatcher.SwitchBiomes("Level_0");
+
+        var rocks = AirportPatcher.gbs["Tropics"].GetComponentsInChildren<Renderer>().SelectMany(r => r.sharedMaterials).Where(m => m.name.Contains("rock", System.StringComparison.OrdinalIgnoreCase));
+        Assert.NotEmpty(rocks);
+        Assert.All(rocks, m => Assert.StartsWith("M_Rock_Tropics_Processed", m.name));
+    }
+
+    [Fact]
     public void GetBiomeTexts_ShowsTheIdOfAVariantWithoutText()
     {
         using var game = new Game();

@@ -1228,9 +1228,7 @@ internal partial class AirportPatcher
                 lavariver.transform.localScale = new(0.05f, 0.05f, 0.05f);
 
                 lavariver.GetComponentsInChildren<CollisionModifier>().ForEach(cm => cm.enabled = false);
-                // Here every renderer is switched off, inactive ones included. These rivers
-                // therefore stay invisible even after Alpine_lava is set active.
-                lavariver.GetComponentsInChildren<Renderer>(true).ForEach(lod => lod.enabled = false);
+                lavariver.GetComponentsInChildren<LODGroup>().ForEach(lod => lod.enabled = false);
             }
             lavariver_Alpine[0]?.transform.position = new Vector3(-21.4f, 3f, 58.52f);
             // This overrides the 174° yaw passed at spawn. The second river keeps its 205°.

@@ -162,7 +162,7 @@ namespace PlantholderOverhaul
                                 "ffee60", "ccbf4e",
                                 map_info,
                                 false,
-                                map_info.BiomeVariants["Shore"].Count > 0
+                                map_info.BiomeVariants.ContainsKey("Shore") && map_info.BiomeVariants["Shore"].Count > 0
                             ), ": ");
 
                         var shore_renderer = plantholder_S.GetComponent<Renderer>();
@@ -259,7 +259,7 @@ namespace PlantholderOverhaul
                                 "008040", "006633",
                                 map_info,
                                 false,
-                                map_info.BiomeVariants["Tropics"].Count > 0
+                                map_info.BiomeVariants.ContainsKey("Tropics") && map_info.BiomeVariants["Tropics"].Count > 0
                             ), "\n");
 
                         var tropics_renderer = plantholder_TR.GetComponent<Renderer>();
@@ -314,8 +314,8 @@ namespace PlantholderOverhaul
                                 // appends " (Instance)" to names of materials read through
                                 // Renderer.materials. Materials swapped in by an earlier run, such
                                 // as "M_Rock_Tropics_Ivy", still contain the base token, so a
-                                // later switch can replace them again.
-                                if (r_mat.name.Contains("M_Rock")) r_mats[ind] = mat_rock;
+                                // later switch can replace them again; Roots' rock is matched too.
+                                if (r_mat.name.Contains("M_Rock") || r_mat.name.Contains("M_Forest_rock")) r_mats[ind] = mat_rock;
                                 if (r_mat.name.Contains("M_FoliagePack TreeLeaves 1"))
                                 {
                                     r_mats[ind] = mat_treeleaves1;
@@ -365,7 +365,7 @@ namespace PlantholderOverhaul
                                 "66cc00", "4d9900",
                                 map_info,
                                 false,
-                                map_info.BiomeVariants["Roots"].Count > 0
+                                map_info.BiomeVariants.ContainsKey("Roots") && map_info.BiomeVariants["Roots"].Count > 0
                             ), "\n");
 
                         var mat_rock = Plugin.ProcessedMaterials!["M_Forest_rock"];
@@ -404,7 +404,7 @@ namespace PlantholderOverhaul
                                 "4de1ff", "33ddff",
                                 map_info,
                                 false,
-                                map_info.BiomeVariants["Alpine"].Count > 0
+                                map_info.BiomeVariants.ContainsKey("Alpine") && map_info.BiomeVariants["Alpine"].Count > 0
                             ), "\n");
 
                         var alpine_renderer = plantholder_AM.GetComponent<Renderer>();
@@ -426,7 +426,7 @@ namespace PlantholderOverhaul
                                 "b38600", "997300",
                                 map_info,
                                 true,
-                                map_info.BiomeVariants["Mesa"].Count > 0
+                                map_info.BiomeVariants.ContainsKey("Mesa") && map_info.BiomeVariants["Mesa"].Count > 0
                             ), "\n");
 
                         var mesa_renderer = plantholder_AM.GetComponent<Renderer>();
@@ -442,7 +442,7 @@ namespace PlantholderOverhaul
 
                         // With no Mesa variant, both entrances stay hidden. Otherwise exactly one
                         // is shown, following Mesa_IsTombOpen.
-                        if (map_info.BiomeVariants["Mesa"].Count > 0)
+                        if (map_info.BiomeVariants.ContainsKey("Mesa") && map_info.BiomeVariants["Mesa"].Count > 0)
                         {
                             gbs["Mesa_Base_Enterence_Open"]?.SetActive(map_info.Mesa_IsTombOpen);
                             gbs["Mesa_Base_Enterence_Closed"]?.SetActive(!map_info.Mesa_IsTombOpen);

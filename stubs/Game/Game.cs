@@ -126,6 +126,7 @@ public class LavaRiver : MonoBehaviour
             segment.transform.localPosition = new Vector3(0f, 0f, length);
             segment.AddComponent<CollisionModifier>();
             segment.AddComponent<LODGroup>();
+            segment.AddComponent<MeshRenderer>();
         }
     }
 }
