@@ -22,7 +22,7 @@ public class MenuClickableText : MenuButton
 
     public void SetText(string text)
     {
-        if (textMesh is not null)
+        if (textMesh != null)
             textMesh.text = text;
     }
 
@@ -34,7 +34,7 @@ public class MenuClickableText : MenuButton
 
     public void SetColor(Color color)
     {
-        if (textMesh is not null)
+        if (textMesh != null)
             textMesh.color = color;
     }
 }

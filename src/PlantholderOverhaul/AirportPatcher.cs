@@ -159,12 +159,12 @@ namespace PlantholderOverhaul {
             if (ed == null || ed.Code != 199)
                 return;
             object[] o = ed.CustomData as object[];
-            if (o == null)
+            if (o == null || o.Length < 2)
                 return;
 
-            string buscode = (string)o[1];
+            string buscode = o[1] as string;
             // Events tagged with another mod's id are dropped, even when they use the same code.
-            if ((string)o[0] != "Ralrato.PlantholderOverhaul")
+            if (o[0] as string != "Ralrato.PlantholderOverhaul")
                 return;
 
             if (buscode == "TurnThePage") {

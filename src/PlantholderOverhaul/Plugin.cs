@@ -560,9 +560,9 @@ namespace PlantholderOverhaul {
 
                               string[] properties = processed.GetPropertyNames(MaterialPropertyType.Vector);
                               foreach (string prop in properties) {
-                                    if (prop == "_VertexWindAmount") {
+                                    if (prop == "_VertexWindAmount" && materials_to_change_vertexWindAmount.Contains(name)) {
                                           Vector4 val = processed.GetVector("_VertexWindAmount");
-                                          // Every copy that has _VertexWindAmount gets it scaled
+                                          // A listed copy that has _VertexWindAmount gets it scaled
                                           // to a tenth. For example, (1, 0.5, 0, 0) becomes (0.1,
                                           // 0.05, 0, 0).
                                           processed.SetVector("_VertexWindAmount", val * 0.1f);
