@@ -348,10 +348,10 @@ namespace PlantholderOverhaul
             mc.enabled = false;
         }
 
-        public static void DisableFireflies(GameObject mc)
+        public static void DisableFireflies(GameObject go)
         {
-            if (mc.name == "Fireflies") {
-                mc.SetActive(false);
+            if (go.name == "Fireflies") {
+                go.SetActive(false);
             }
         }
 

@@ -342,7 +342,7 @@ namespace PlantholderOverhaul
                 GameObject miscroot = new GameObject();
                 GameObject wallroot = new GameObject();
                 GameObject platteauroot = new GameObject();
-                GameObject fuckyouroot = new GameObject();
+                GameObject platteau_props_root = new GameObject();
 
                 foreach (GameObject obj in desert_mesa.PGetChildGameObjects())
                 {
@@ -379,7 +379,7 @@ namespace PlantholderOverhaul
                     {
                         if (obj.name == "Props")
                         {
-                            fuckyouroot = obj;
+                            platteau_props_root = obj;
                             break;
                         }
                     }
@@ -394,7 +394,7 @@ namespace PlantholderOverhaul
                 {
                     analyze_item(obj, "Mesa", ref h);
                 }
-                foreach (GameObject obj in fuckyouroot.PGetChildGameObjects())
+                foreach (GameObject obj in platteau_props_root.PGetChildGameObjects())
                 {
                     analyze_item(obj, "Mesa", ref h);
                 }

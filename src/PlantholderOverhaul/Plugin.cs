@@ -30,7 +30,7 @@ namespace PlantholderOverhaul {
             public const string Id = "Ralrato.PlantholderOverhaul";
 
             // Reference to the Patcher
-            private static Harmony _h = new Harmony(Name);
+            private static Harmony _harmony = new Harmony(Name);
 
             // Logger of the plugin
             internal new static ManualLogSource Log { get; private set; } = null;
@@ -371,7 +371,7 @@ namespace PlantholderOverhaul {
                   cfg_allowInteractOthers = Config.Bind("Plantholder Overhaul", "Allow other players to interact with your touchscreen menu", true, "true - if you are the host, players with this mod can switch your displayed map on touchscreen menu");
 
                   // Patch the game
-                  _h.PatchAll();
+                  _harmony.PatchAll();
 
                   // Load translations from embedded resource
                   Assembly assembly = Assembly.GetExecutingAssembly();
@@ -433,7 +433,7 @@ namespace PlantholderOverhaul {
 
             private void OnDestroy() {
                   // Removes only the patches registered under this Harmony id.
-                  _h.UnpatchSelf();
+                  _harmony.UnpatchSelf();
 
                   Log.LogInfo($"Plugin {Name} is unloaded!");
             }
