@@ -232,15 +232,14 @@ internal partial class AirportPatcher
             // These objects are collected so the stripping loops after the variant groups reach
             // them along with any added later. Spawn results may be null. Each capacity matches
             // the initializer count, and later Add calls just grow the list.
-            List<GameObject> shellbigs = new(3)
+            shellbigs_Shore = new(3)
             {
                 Spawner.Spawn("Shell Big", new(2.94f, 1.14f, 79.85f), new(58, 335, 357), 0.1f),
                 Spawner.Spawn("Shell Big", new(2.11f, 1.13f, 79.57f), new(13, 97, 13), 0.1f),
                 Spawner.Spawn("Shell Big", new(2.86f, 1.13f, 80.41f), new(13, 211, 13), 0.1f),
             };
-            shellbigs_Shore = shellbigs;
 
-            List<GameObject> jellyfishes = new(6)
+            jellyfishes_Shore = new(6)
             {
                 Spawner.Spawn("SlipperyJellyfish", new(2.78f, 1.11f, 79.14f), new(0, 0, 0), 0.1f),
                 Spawner.Spawn("SlipperyJellyfish", new(2.51f, 1.11f, 80.09f), new(0, 0, 0), 0.1f),
@@ -249,14 +248,12 @@ internal partial class AirportPatcher
                 Spawner.Spawn("SlipperyJellyfish", new(2.22f, 1.53f, 77.22f), new(0.02f, 0.01f, 53.83f), 0.1f),
                 Spawner.Spawn("SlipperyJellyfish", new(2.85f, 1.69f, 77.03f), new(345.58f, 6.83f, 309.49f), 0.1f),
             };
-            jellyfishes_Shore = jellyfishes;
 
-            List<GameObject> urchins = new(2)
+            urchins_Shore = new(2)
             {
                 Spawner.Spawn("Urch", new(2.85f, 1.11f, 77f), new(0, 0, 0), 0.5f),
                 Spawner.Spawn("Urch", new(2.76f, 1.48f, 77.8f), new(37.73f, 351.35f, 335.04f), 0.5f),
             };
-            urchins_Shore = urchins;
         }
 
         // Bushes

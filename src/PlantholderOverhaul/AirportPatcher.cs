@@ -129,7 +129,7 @@ namespace PlantholderOverhaul {
         }
 
         public static void TurnThePage(int amount, bool force = false) {
-            object[] data = new object[] { "Ralrato.PlantholderOverhaul", "TurnThePage", amount };
+            object[] data = new object[] { Plugin.Id, "TurnThePage", amount };
             // A non-host with map sync on forwards the request to the host only when the host also
             // runs this mod. Otherwise the page turns locally. force skips forwarding, so a turn
             // the host is already carrying out is not sent again.
@@ -164,7 +164,7 @@ namespace PlantholderOverhaul {
 
             string buscode = o[1] as string;
             // Events tagged with another mod's id are dropped, even when they use the same code.
-            if (o[0] as string != "Ralrato.PlantholderOverhaul")
+            if (o[0] as string != Plugin.Id)
                 return;
 
             if (buscode == "TurnThePage") {

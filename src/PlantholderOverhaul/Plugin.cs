@@ -354,12 +354,10 @@ namespace PlantholderOverhaul {
                   // this caused epic bugs with crashing the game
                   // so decided to disable hot-reloading at all (even though it's really useful)
                   Plugin[] objectsOfType = FindObjectsByType<Plugin>(FindObjectsSortMode.None);
-                  var counter = 0;
-                  objectsOfType.ForEach((Plugin gb) => counter++);
                   // If a second Plugin instance exists, setup stops before configs, patches and
                   // event subscriptions. Log has already been pointed at this instance's logger by
                   // then.
-                  if (counter > 1) {
+                  if (objectsOfType.Length > 1) {
                         Log.LogError("Note that hot-reloading this plugin can break things! Consider restarting the game.");
                         return;
                   }

@@ -30,8 +30,8 @@ namespace PlantholderOverhaul
             // Останавливаем время и предзагружаем сцены
             Time.timeScale = 0f;
             // A missing config entry counts as false.
-            bool collectBiomeData = cfg_collectBiomeData is not null && (bool)cfg_collectBiomeData.Value;
-            bool forceCollect = cfg_collectBiomeData_forced is not null && (bool)cfg_collectBiomeData_forced.Value;
+            bool collectBiomeData = cfg_collectBiomeData is not null && cfg_collectBiomeData.Value;
+            bool forceCollect = cfg_collectBiomeData_forced is not null && cfg_collectBiomeData_forced.Value;
             // The coroutine runs on the Pretitle object.
             __instance.StartCoroutine(CustomGameLoader.PreloadScenes(__instance, collectBiomeData, forceCollect));
             return false; // Блокируем оригинал
