@@ -7,7 +7,6 @@ using BepInEx.Configuration;
 using System.Collections.Generic;
 using static PlantholderOverhaul.Plugin;
 using System.Linq;
-using Unity.Jobs;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Sirenix.Utilities;

@@ -16,7 +16,6 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Zorro.Core;
-using Zorro.Core.Editor;
 
 namespace PlantholderOverhaul {
 

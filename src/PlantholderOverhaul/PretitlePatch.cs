@@ -5,7 +5,6 @@ using static UnityEngine.Object;
 using PlantholderOverhaul.InGameUI;
 using BepInEx.Configuration;
 using static PlantholderOverhaul.Plugin;
-using Unity.Jobs;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using Sirenix.Utilities;

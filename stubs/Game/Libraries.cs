@@ -55,15 +55,3 @@ namespace Zorro.Core
         public static T Instance => instance ? instance : instance = Resources.FindObjectsOfTypeAll<T>().FirstOrDefault();
     }
 }
-
-namespace Zorro.Core.Editor
-{
-    // The plug-in imports this namespace and uses nothing from it.
-    public class EditorPlaceholder { }
-}
-
-namespace Unity.Jobs
-{
-    // The plug-in imports this namespace and uses nothing from it.
-    public class JobsPlaceholder { }
-}
