@@ -17,7 +17,7 @@ namespace PlantholderOverhaul
         /// point.
         /// </summary>
         [HarmonyPrefix]
-        public static void PointPingerStartPrefix(Vector3 point, Vector3 hitNormal, PointPinger __instance)
+        public static void ReceivePointPrefix(Vector3 point, Vector3 hitNormal, PointPinger __instance)
         {
             if (__instance.character != Character.localCharacter)
             {
